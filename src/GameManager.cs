@@ -96,7 +96,7 @@ public class GameManager : MonoBehaviour
         }
         CAMS.gameObject.SetActive(false);
         VehCam = FindObjectOfType(typeof(VehicleCamera)) as VehicleCamera;
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < 8; i++)
         {
             endchar[i].gameObject.SetActive(false);
         }

@@ -19,7 +19,7 @@ namespace UnityEngine
         /// </summary>
         public static Object FindObjectOfType(Type type)
         {
-            return Engine.objects.Where(g => g.activeSelf).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+            return Engine.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
         }
     }
 
@@ -171,14 +171,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
-            List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-            foreach (GameObject g in objects.ToArray())
-            {
-                if (g.activeSelf)
-                {
-                    behaviours.AddRange(g.components.OfType<MonoBehaviour>());
-                }
-            }
+            List<MonoBehaviour> behaviours = ActiveComponents().OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour b in behaviours)
             {
                 if (!b.started)
@@ -198,6 +191,14 @@ namespace UnityEngine
                     Step(r);
                 }
             }
+        }
+
+        /// <summary>
+        /// The components of the loaded scene's active objects, in scene order.
+        /// </summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return objects.Where(g => g.activeSelf).SelectMany(g => g.components);
         }
 
         internal static void Step(Routine routine)

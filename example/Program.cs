@@ -18,11 +18,14 @@ public static class Program
     const float Step = 0.1f;
 
     /// <summary>
-    /// Usage: Example L1..L10 [--android], then commands on standard input.
+    /// Usage: Example L1..L10 [--android] [--car N], then commands on standard input. --car sets
+    /// the car as the car-select screen would.
     /// </summary>
     public static void Main(string[] args)
     {
-        Load(args.FirstOrDefault(a => a != "--android") ?? "L1", args.Contains("--android"));
+        int car = Array.IndexOf(args, "--car");
+        gameplay.count = car < 0 ? 0 : int.Parse(args[car + 1]);
+        Load(args.FirstOrDefault(a => a.StartsWith("L")) ?? "L1", args.Contains("--android"));
         Print();
         string line;
         while (Application.loadedLevelName == Scene && (line = Console.ReadLine()) != null)
@@ -158,7 +161,7 @@ public static class Program
     static void Print()
     {
         GameManager g = Game;
-        Transform car = g.players[0].transform;
+        Transform car = g.players[gameplay.count].transform;
         Transform target = g.cam.GetComponent<VehicleCamera>().target;
         List<string> panels = new List<string>();
         foreach (GameObject panel in new[] { g.sucess, g.failer, g.paused, g.popup, g.startpopup })
@@ -171,7 +174,7 @@ public static class Program
         Console.WriteLine("time" + g.TimeLeft.text + " | timeScale " + Time.timeScale + " | panels " + string.Join(" ", panels)
             + " | CAMS " + (g.CAMS.activeSelf ? "at " + g.CAMS.transform.position + " facing " + g.CAMS.transform.eulerAngles : "off")
             + " | dummy " + On(g.dummy) + " | endchar " + On(g.endchar) + " | spawned " + On(g.spawnedObject)
-            + " | car0 at " + car.position + " facing " + car.eulerAngles
+            + " | cars " + On(g.players) + " | car" + gameplay.count + " at " + car.position + " facing " + car.eulerAngles
             + " | target " + (target == null ? "none" : target.gameObject.name) + " | m " + g.m);
     }
 }

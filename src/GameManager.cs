@@ -142,7 +142,7 @@ public class GameManager : MonoBehaviour
             spawnedObject[0].gameObject.SetActive(true);
             player.gameObject.SetActive(true);
             player.transform.position = Dpostion[0].transform.position;
-            VehCam.target = players[0].gameObject.transform;
+            VehCam.target = player.gameObject.transform;
             e = 1;
 
             player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[0].transform.eulerAngles.y, player.transform.eulerAngles.z);
@@ -152,11 +152,11 @@ public class GameManager : MonoBehaviour
             s = 2;
             StartCoroutine(startlvlcam(s));
             StartCoroutine(Spopup());
-            players[0].transform.position = Dpostion[1].transform.position;
+            player.transform.position = Dpostion[1].transform.position;
             spawnedObject[1].gameObject.SetActive(true);
-            players[0].gameObject.SetActive(true);
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[1].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
-            VehCam.target = players[0].gameObject.transform;
+            player.gameObject.SetActive(true);
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[1].transform.eulerAngles.y, player.transform.eulerAngles.z);
+            VehCam.target = player.gameObject.transform;
             e = 3;
         }
         if (MadLevelManager.MadLevel.arguments == "L3")
@@ -166,10 +166,10 @@ public class GameManager : MonoBehaviour
             StartCoroutine(Spopup());
             spawnedObject[2].gameObject.SetActive(true);
 
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[2].transform.position;
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[2].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
-            VehCam.target = players[0].gameObject.transform;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[2].transform.position;
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[2].transform.eulerAngles.y, player.transform.eulerAngles.z);
+            VehCam.target = player.gameObject.transform;
             // Only L3 starts RateUs. Its popup sets timeScale to 0 after 2 s. WaitForSeconds runs
             // on scaled time, so the 5 s intro camera and the 6 s start popup wait until OkPopup
             // sets timeScale back to 1.
@@ -183,11 +183,11 @@ public class GameManager : MonoBehaviour
             timeRe = 150f;
             StartCoroutine(startlvlcam(s));
             StartCoroutine(Spopup());
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[3].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[3].transform.eulerAngles.y, player.transform.eulerAngles.z);
             spawnedObject[3].gameObject.SetActive(true);
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[3].transform.position;
-            VehCam.target = players[0].gameObject.transform;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[3].transform.position;
+            VehCam.target = player.gameObject.transform;
             e = 7;
         }
         if (MadLevelManager.MadLevel.arguments == "L5")
@@ -196,12 +196,12 @@ public class GameManager : MonoBehaviour
             timeRe = 175f;
             StartCoroutine(startlvlcam(s));
             StartCoroutine(Spopup());
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[4].transform.position;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[4].transform.position;
             spawnedObject[4].gameObject.SetActive(true);
-            VehCam.target = players[0].gameObject.transform;
+            VehCam.target = player.gameObject.transform;
             e = 9;
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[4].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[4].transform.eulerAngles.y, player.transform.eulerAngles.z);
         }
         if (MadLevelManager.MadLevel.arguments == "L6")
         {
@@ -210,11 +210,11 @@ public class GameManager : MonoBehaviour
             StartCoroutine(startlvlcam(s));
             StartCoroutine(Spopup());
             timeRe = 200f;
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[5].transform.position;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[5].transform.position;
             spawnedObject[5].gameObject.SetActive(true);
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[5].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
-            VehCam.target = players[0].gameObject.transform;
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[5].transform.eulerAngles.y, player.transform.eulerAngles.z);
+            VehCam.target = player.gameObject.transform;
             e = 11;
             arrow.gameObject.SetActive(false);
         }
@@ -225,10 +225,10 @@ public class GameManager : MonoBehaviour
             StartCoroutine(Spopup());
             StartCoroutine(startlvlcam(s));
             spawnedObject[6].gameObject.SetActive(true);
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[6].transform.position;
-            VehCam.target = players[0].gameObject.transform;
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[6].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[6].transform.position;
+            VehCam.target = player.gameObject.transform;
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[6].transform.eulerAngles.y, player.transform.eulerAngles.z);
             e = 13;
             arrow.gameObject.SetActive(false);
         }
@@ -238,11 +238,11 @@ public class GameManager : MonoBehaviour
             s = 14;
             StartCoroutine(Spopup());
             StartCoroutine(startlvlcam(s));
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[7].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[7].transform.eulerAngles.y, player.transform.eulerAngles.z);
             spawnedObject[7].gameObject.SetActive(true);
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[7].transform.position;
-            VehCam.target = players[0].gameObject.transform;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[7].transform.position;
+            VehCam.target = player.gameObject.transform;
             e = 15;
             arrow.gameObject.SetActive(false);
         }
@@ -254,11 +254,11 @@ public class GameManager : MonoBehaviour
             StartCoroutine(startlvlcam(s));
             timeRe = 200f;
             StartCoroutine(Spopup());
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[5].transform.position;
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[5].transform.position;
             spawnedObject[5].gameObject.SetActive(true);
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[5].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
-            VehCam.target = players[0].gameObject.transform;
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[5].transform.eulerAngles.y, player.transform.eulerAngles.z);
+            VehCam.target = player.gameObject.transform;
             e = 11;
             arrow.gameObject.SetActive(false);
         }
@@ -269,10 +269,10 @@ public class GameManager : MonoBehaviour
             StartCoroutine(Spopup());
             StartCoroutine(startlvlcam(s));
             spawnedObject[6].gameObject.SetActive(true);
-            players[0].gameObject.SetActive(true);
-            players[0].transform.position = Dpostion[6].transform.position;
-            VehCam.target = players[0].gameObject.transform;
-            players[0].transform.eulerAngles = new Vector3(players[0].transform.eulerAngles.x, Dpostion[6].transform.eulerAngles.y, players[0].transform.eulerAngles.z);
+            player.gameObject.SetActive(true);
+            player.transform.position = Dpostion[6].transform.position;
+            VehCam.target = player.gameObject.transform;
+            player.transform.eulerAngles = new Vector3(player.transform.eulerAngles.x, Dpostion[6].transform.eulerAngles.y, player.transform.eulerAngles.z);
             e = 13;
             arrow.gameObject.SetActive(false);
         }
@@ -361,7 +361,7 @@ public class GameManager : MonoBehaviour
         // Time.deltaTime is 0 while timeScale is 0, so the countdown stops during pauses and
         // popups.
         timeRe -= Time.deltaTime;
-        if (timeRe == 0)
+        if (timeRe <= 0 && !failer.activeSelf)
         {
             ali();
         }

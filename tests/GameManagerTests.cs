@@ -20,6 +20,7 @@ public class GameManagerTests
     public GameManagerTests()
     {
         Console.SetOut(log);
+        gameplay.count = 0;
     }
 
     /// <summary>
@@ -56,22 +57,26 @@ public class GameManagerTests
     }
 
     [Fact]
-    public void EachLevelPlacesItsCarAndSpawnAndSetsItsTimeLimit()
+    public void EachLevelPlacesTheChosenCarAndSpawnAndSetsItsTimeLimit()
     {
         int[] place = { 0, 1, 2, 3, 4, 5, 6, 7, 5, 6 };
         int[] limit = { 20, 20, 20, 150, 175, 200, 200, 300, 200, 200 };
-        for (int i = 0; i < Levels.Length; i++)
+        for (int chosen = 0; chosen < 2; chosen++)
         {
-            GameManager game = Program.Load(Levels[i], false);
-            Transform car = game.players[0].transform;
-            Assert.Equal(game.Dpostion[place[i]].transform.position, car.position);
-            Assert.Equal(game.Dpostion[place[i]].transform.eulerAngles.y, car.eulerAngles.y);
-            Assert.Equal("0", Program.On(game.players));
-            Assert.Equal(place[i].ToString(), Program.On(game.spawnedObject));
-            Assert.Same(car, game.cam.GetComponent<VehicleCamera>().target);
-            Assert.Equal(" " + limit[i], game.TimeLeft.text);
-            Assert.Equal("", Program.On(new[] { game.sucess, game.failer, game.paused, game.popup, game.startpopup }));
-            Assert.Equal(1, Time.timeScale);
+            gameplay.count = chosen;
+            for (int i = 0; i < Levels.Length; i++)
+            {
+                GameManager game = Program.Load(Levels[i], false);
+                Transform car = game.players[chosen].transform;
+                Assert.Equal(game.Dpostion[place[i]].transform.position, car.position);
+                Assert.Equal(game.Dpostion[place[i]].transform.eulerAngles.y, car.eulerAngles.y);
+                Assert.Equal(chosen.ToString(), Program.On(game.players));
+                Assert.Equal(place[i].ToString(), Program.On(game.spawnedObject));
+                Assert.Same(car, game.cam.GetComponent<VehicleCamera>().target);
+                Assert.Equal(" " + limit[i], game.TimeLeft.text);
+                Assert.Equal("", Program.On(new[] { game.sucess, game.failer, game.paused, game.popup, game.startpopup }));
+                Assert.Equal(1, Time.timeScale);
+            }
         }
     }
 
